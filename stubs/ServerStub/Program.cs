@@ -96,7 +96,6 @@ namespace ServerStub
             {
                 response.Add(new XElement("status", "OK"),
                     new XElement("result",
-                        new XElement("formatted_address", address.Replace('+', ' ')),
                         new XElement("geometry",
                             new XElement("location", new XElement("lat", place[0]), new XElement("lng", place[1])))));
             }
