@@ -116,7 +116,7 @@ namespace SendYo
                             }
                             try
                             {
-                                responsebytes = client.UploadValues("http://api.justyo.co/yo/", "POST", values);
+                                responsebytes = client.UploadValues("https://api.justyo.co/yo/", "POST", values);
                                 responsestring = responsestring + user + @":" + Encoding.ASCII.GetString(responsebytes) + "\r\n";
                             }
                             catch
@@ -129,7 +129,7 @@ namespace SendYo
                     else
                     {
                         // No users means a broadcast. A failure here goes to the outer catch.
-                        responsebytes = client.UploadValues("http://api.justyo.co/yoall/", "POST", values);
+                        responsebytes = client.UploadValues("https://api.justyo.co/yoall/", "POST", values);
                         responsestring = Encoding.ASCII.GetString(responsebytes);
                     }
 

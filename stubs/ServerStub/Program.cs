@@ -1,12 +1,18 @@
-// A stand-in for the two servers that SendYo talks to: the Yo API (/yo/ and /yoall/) and the
-// geocoding service (/maps/api/geocode/xml). It serves as SendYo's HTTP proxy, so that the URLs
-// in Form1.cs stay as they are. Usage: ServerStub.exe PORT TOKEN...
+// A stand-in for the two servers that SendYo talks to: the Yo API (https://api.justyo.co/yo/ and
+// /yoall/) and the geocoding service (http://maps.google.com/maps/api/geocode/xml). It serves as
+// SendYo's HTTP proxy, so that the URLs in Form1.cs stay as they are. An https request comes as a
+// CONNECT, and the stand-in answers it over TLS with stub.pfx, a certificate for api.justyo.co that
+// only a run with XDG_CONFIG_HOME set to its trust/ folder trusts. A Yo over plain HTTP is not found.
+// Usage: ServerStub.exe PORT TOKEN...
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Security;
+using System.Net.Sockets;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Xml.Linq;
 
@@ -24,48 +30,104 @@ namespace ServerStub
                 if (!line.StartsWith("#") && parts.Length == 3)
                     places[parts[0]] = new[] { parts[1], parts[2] };
             }
-            var listener = new HttpListener();
-            listener.Prefixes.Add("http://*:" + args[0] + "/");
+            var certificate = new X509Certificate2(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "stub.pfx"), "");
+            var listener = new TcpListener(IPAddress.Any, int.Parse(args[0]));
             listener.Start();
             Console.WriteLine("Listening on port " + args[0]);
             while (true)
             {
-                var context = listener.GetContext();
-                int status;
-                string body;
-                switch (context.Request.Url.AbsolutePath)
+                using (var client = listener.AcceptTcpClient())
                 {
-                    case "/yo/":
-                    case "/yoall/":
-                        status = Yo(context.Request, tokens, out body);
-                        break;
-                    case "/maps/api/geocode/xml":
-                        status = 200;
-                        body = Geocode(context.Request.QueryString["address"] ?? "", places);
-                        break;
-                    default:
-                        status = 404;
-                        body = "Not found";
-                        break;
+                    try
+                    {
+                        // A proxy's request line holds the whole URL, or host:port for a CONNECT.
+                        Stream stream = client.GetStream();
+                        string[] request = ReadLine(stream).Split(' ');
+                        string url = request[1];
+                        if (request[0] == "CONNECT")
+                        {
+                            ReadHeaders(stream);
+                            Write(stream, "HTTP/1.1 200 Connection established\r\n\r\n");
+                            var tls = new SslStream(stream);
+                            tls.AuthenticateAsServer(certificate);
+                            stream = tls;
+                            url = "https://" + url.Split(':')[0] + ReadLine(stream).Split(' ')[1];
+                        }
+                        var headers = ReadHeaders(stream);
+                        if (headers["expect"] == "100-continue")
+                            Write(stream, "HTTP/1.1 100 Continue\r\n\r\n");
+                        var form = new byte[int.Parse(headers["content-length"] ?? "0")];
+                        for (int read = 0; read < form.Length; )
+                            read += stream.Read(form, read, form.Length - read);
+                        var uri = new Uri(url);
+                        int status;
+                        string body;
+                        switch (uri.Scheme + ":" + uri.AbsolutePath)
+                        {
+                            case "https:/yo/":
+                            case "https:/yoall/":
+                                status = Yo(uri.AbsolutePath, Parse(Encoding.UTF8.GetString(form)), tokens, out body);
+                                break;
+                            case "http:/maps/api/geocode/xml":
+                                status = 200;
+                                body = Geocode(Parse(uri.Query.TrimStart('?'))["address"] ?? "", places);
+                                break;
+                            default:
+                                status = 404;
+                                body = "Not found";
+                                break;
+                        }
+                        var bytes = Encoding.UTF8.GetBytes(body);
+                        Write(stream, "HTTP/1.1 " + status + (status == 200 ? " OK" : " Error") + "\r\nContent-Length: " + bytes.Length + "\r\nConnection: close\r\n\r\n");
+                        stream.Write(bytes, 0, bytes.Length);
+                        stream.Flush();
+                    }
+                    catch (Exception e)
+                    {
+                        // A client that refuses the certificate drops the connection.
+                        Console.WriteLine("Connection lost: " + e.Message);
+                    }
                 }
-                var bytes = Encoding.UTF8.GetBytes(body);
-                context.Response.StatusCode = status;
-                context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-                context.Response.Close();
             }
         }
 
-        static int Yo(HttpListenerRequest request, HashSet<string> tokens, out string body)
+        static string ReadLine(Stream stream)
+        {
+            var line = new StringBuilder();
+            for (int b = stream.ReadByte(); b != '\n' && b != -1; b = stream.ReadByte())
+                if (b != '\r') line.Append((char)b);
+            return line.ToString();
+        }
+
+        // Reads header lines up to the blank one, names in lower case.
+        static NameValueCollection ReadHeaders(Stream stream)
+        {
+            var headers = new NameValueCollection();
+            for (string line = ReadLine(stream); line != ""; line = ReadLine(stream))
+                headers[line.Split(':')[0].ToLowerInvariant()] = line.Substring(line.IndexOf(':') + 1).Trim();
+            return headers;
+        }
+
+        static void Write(Stream stream, string text)
+        {
+            stream.Write(Encoding.ASCII.GetBytes(text), 0, text.Length);
+        }
+
+        static NameValueCollection Parse(string query)
         {
             var values = new NameValueCollection();
-            string form = new StreamReader(request.InputStream).ReadToEnd();
-            foreach (var pair in form.Split(new[] { '&' }, StringSplitOptions.RemoveEmptyEntries))
+            foreach (var pair in query.Split(new[] { '&' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 var nameValue = pair.Split('=');
                 values[Decode(nameValue[0])] = nameValue.Length > 1 ? Decode(nameValue[1]) : "";
             }
+            return values;
+        }
+
+        static int Yo(string path, NameValueCollection values, HashSet<string> tokens, out string body)
+        {
             string token = values["api_token"] ?? "";
-            string user = request.Url.AbsolutePath == "/yoall/" ? "all" : values["username"];
+            string user = path == "/yoall/" ? "all" : values["username"];
             if (!tokens.Contains(token))
             {
                 body = "{\"error\": \"Invalid api_token\"}";
@@ -92,7 +154,7 @@ namespace ServerStub
         {
             string[] place;
             var response = new XElement("GeocodeResponse");
-            if (places.TryGetValue(address.Replace('+', ' '), out place))
+            if (places.TryGetValue(address, out place))
             {
                 response.Add(new XElement("status", "OK"),
                     new XElement("result",

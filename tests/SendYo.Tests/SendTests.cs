@@ -10,7 +10,8 @@ using Xunit;
 
 namespace SendYo.Tests
 {
-    // Starts stubs/ServerStub on a free port, knowing the token "tok1", and points the program at it.
+    // Starts stubs/ServerStub on a free port, knowing the token "tok1", and points the program at it,
+    // trusting the stand-in's certificate here and in the processes started from here.
     public class StubFixture : IDisposable
     {
         public readonly string Proxy;
@@ -29,6 +30,7 @@ namespace SendYo.Tests
             stub.BeginOutputReadLine();
             Assert.True(Printed("Listening on port " + port));
             WebRequest.DefaultWebProxy = new WebProxy(Proxy);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "trust"));
         }
 
         public static Process Start(string exe, string arguments, string proxy)
@@ -87,6 +89,7 @@ namespace SendYo.Tests
         [Fact]
         public void SendsToEachListedUser()
         {
+            // The stand-in takes a Yo only over https, so a token sent in clear fails here.
             Assert.Equal("Yo Sent.\r\nBOB:Success\r\nALICE:Success\r\n", Send("tok1", "BOB,ALICE", "http://example.com/each", ""));
             Assert.True(stub.Printed("Yo from tok1 to BOB link http://example.com/each"));
             Assert.True(stub.Printed("Yo from tok1 to ALICE link http://example.com/each"));
