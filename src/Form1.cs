@@ -13,12 +13,13 @@ namespace SendYo
         public Form1()
         {
             InitializeComponent();
-            // Each argument has the form /NAME@value. Unknown names are ignored, and later
-            // arguments override earlier ones.
+            // Each argument has the form /NAME@value, and the value may itself hold '@'. Unknown
+            // names and arguments without '@' are ignored, and later arguments override earlier ones.
             string[] args = Environment.GetCommandLineArgs();
             for (int i = 1; i < args.Length; i++)
             {
-                string[] CmdLine = args[i].Split('@');
+                string[] CmdLine = args[i].Split(new[] { '@' }, 2);
+                if (CmdLine.Length < 2) continue;
                 switch (CmdLine[0])
                 {
                     case "/APIKEY":
