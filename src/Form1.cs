@@ -215,7 +215,8 @@ namespace SendYo
 
         public void Geocode(string address)
         {
-            string url = "http://maps.google.com/maps/api/geocode/xml?address=" + address;
+            // '+' stands for a space; every other character that the query string reserves is escaped.
+            string url = "http://maps.google.com/maps/api/geocode/xml?address=" + Uri.EscapeDataString(address).Replace("%2B", "+");
             string xmlstring = "";
             string LocLat = "";
             string LocLong = "";
