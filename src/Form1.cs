@@ -90,7 +90,7 @@ namespace SendYo
                 using (var client = new WebClient())
                 {
                     var values = new System.Collections.Specialized.NameValueCollection();
-                    byte[] responsebytes = new byte[1];
+                    byte[] responsebytes;
                     string responsestring = "";
 
                     values["api_token"] = txtAPIkey.Text;
@@ -276,9 +276,7 @@ namespace SendYo
         public static XElement GetElementByName(this XDocument xmlDocument, string parentElementName, string elementName)
         {
             // Returns null when no match exists.
-            var result = xmlDocument.Descendants(parentElementName).Elements().FirstOrDefault(x => x.Name == elementName);
-            if (result == null) return null;
-            return result;
+            return xmlDocument.Descendants(parentElementName).Elements().FirstOrDefault(x => x.Name == elementName);
         }
 
         /// <summary>
